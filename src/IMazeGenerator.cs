@@ -1,0 +1,6 @@
+namespace Hextracer;
+
+public interface IMazeGenerator
+{
+    MazeGenerationResult GenerateMaze();
+}
