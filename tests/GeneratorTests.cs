@@ -22,9 +22,9 @@ public class GeneratorTests
         Assert.Contains(result.EndCoordinates, result.Maze);
         Assert.NotEqual(Centre, result.EndCoordinates);
 
-        var moves = new[] { new Vector2(0, -1), new Vector2(1, -1), new Vector2(1, 0), new Vector2(0, 1), new Vector2(-1, 1), new Vector2(-1, 0) };
-        var reached = new HashSet<Vector2> { Centre };
-        var queue = new Queue<Vector2>(reached);
+        Vector2[] moves = { new Vector2(0, -1), new Vector2(1, -1), new Vector2(1, 0), new Vector2(0, 1), new Vector2(-1, 1), new Vector2(-1, 0) };
+        HashSet<Vector2> reached = new HashSet<Vector2> { Centre };
+        Queue<Vector2> queue = new Queue<Vector2>(reached);
         while (queue.Count > 0)
         {
             Vector2 cell = queue.Dequeue();
