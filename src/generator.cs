@@ -94,10 +94,10 @@ namespace Hextracer
                 int distCurrent = distances[current];
 
                 // összegyűjtjük mely szomszédokat vesszük validálásra
-                List<Vector2> advancedMoves = ValidMoves(current);
+                List<Vector2> neighbours = ValidMoves(current);
                 // validáljuk őket, ügyelve, hogy semmiképp ne érintsük a már felfedett mezőket
                 List<Vector2> toPushMoves = new List<Vector2>();
-                foreach (Vector2 move in advancedMoves)
+                foreach (Vector2 move in neighbours)
                 {
                     if (!validated.Contains(move))
                     {
